@@ -1,6 +1,6 @@
 using BelneLia.AspenCxs;
 using BelneLia.AVCA.CommonShellScreens;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.IO;
 using System.Reflection;
