@@ -33,6 +33,7 @@ namespace BelneLia.AVCA.RemoteLauncher
 				}
 			};
 			appProcess.Start();
+			appProcess.Dispose();
 		}
 
 		public void StartGivenPath(string simulator, string CaseFullFilePath)
@@ -49,6 +50,7 @@ namespace BelneLia.AVCA.RemoteLauncher
 				}
 			};
 			appProcess.Start();
+			appProcess.Dispose();
 		}
 
 		public void DoInitialization(string simulator, IUnityContainer container)
