@@ -17,11 +17,11 @@ namespace BelneLia.AVCA.RemoteLauncher
 		{
 		}
 
-		public void Start(string simulator, BelneLia.AspenCxs.CxsCase cxsCase)
+		public void Start(string simulator, CxsCase cxsCase)
 		{
 			// The tool is looked up beside this assembly, not in the working directory, since a
 			// COM host may run from anywhere.
-			string dir = Path.GetDirectoryName(System.Reflection.Assembly.GetAssembly(this.GetType()).Location);
+			string dir = Path.GetDirectoryName(Assembly.GetAssembly(this.GetType()).Location);
 			System.Diagnostics.Process appProcess = new System.Diagnostics.Process()
 			{
 				StartInfo = new System.Diagnostics.ProcessStartInfo()
@@ -38,7 +38,7 @@ namespace BelneLia.AVCA.RemoteLauncher
 
 		public void StartGivenPath(string simulator, string CaseFullFilePath)
 		{
-			string dir = Path.GetDirectoryName(System.Reflection.Assembly.GetAssembly(this.GetType()).Location);
+			string dir = Path.GetDirectoryName(Assembly.GetAssembly(this.GetType()).Location);
 			System.Diagnostics.Process appProcess = new System.Diagnostics.Process()
 			{
 				StartInfo = new System.Diagnostics.ProcessStartInfo()
@@ -58,7 +58,7 @@ namespace BelneLia.AVCA.RemoteLauncher
 			ScreenHelper.InitializeScreenFactory(container);
 		}
 
-		public void ShowSingleCompareScreen(string simulator, AspenCxs.CxsCase cxsCase, IUnityContainer container)
+		public void ShowSingleCompareScreen(string simulator, CxsCase cxsCase, IUnityContainer container)
 		{
 			ScreenHelper.ShowCompareScreen(simulator, cxsCase, container);
 		}
